@@ -1,0 +1,190 @@
+using System;
+using System.Windows.Forms;
+
+using System.Threading;
+using System.Net;
+using System.Net.Sockets;
+using System.Diagnostics;
+using System.Net.NetworkInformation;
+
+namespace SelnoZa
+{
+    class SocketClass
+    {
+        /// <summary>
+        /// 连接端SOCKET
+        /// </summary>
+        public Socket clientScoket;
+
+        private string targetIP;
+
+        public static int nProgress;
+
+        /// <summary>
+        /// 发生数据流事件触发的委托
+        /// </summary>
+        /// <param name="dt">时间</param>
+        /// <param name="data">数据</param>
+        public delegate void dDataFlow(DateTime dt, byte[] data);
+        /// <summary>
+        /// 发送数据事件
+        /// </summary>
+        public event dDataFlow CallBack_Send;
+        /// <summary>
+        /// 接收数据事件
+        /// </summary>
+        public event dDataFlow CallBack_Receive;
+
+        /// <summary>
+        /// 连接IP
+        /// </summary>
+        public string ConnectToServer(string ip, string strPort)
+        {
+            try
+            {
+                Stopwatch sw = new Stopwatch();
+                sw.Restart();
+
+                targetIP = ip;
+
+                for (int i = 0; i < 50; i++)
+                {
+                    clientScoket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    IAsyncResult result = clientScoket.BeginConnect(IPAddress.Parse(ip), Convert.ToInt32(strPort), null, null);
+                    bool success = result.AsyncWaitHandle.WaitOne(1, true);
+
+
+                    Thread.Sleep(10);
+
+                    nProgress = (i + 1);
+                    Application.DoEvents();
+
+                    if (!success)
+                    {
+                        clientScoket.Close();
+                    }
+                    else
+                    {
+                        if (clientScoket.Connected)
+                        {
+                            nProgress = 50;
+
+                            return null;
+                        }
+                        else
+                        {
+                            clientScoket.Close();
+                        }
+                    }
+
+                }
+
+                sw.Stop();
+                return "连接失败";
+            }
+            catch (System.Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+
+        /// <summary>
+        /// 重新连接至服务器
+        /// </summary>
+        /// <param name="strPort"></param>
+        /// <returns></returns>
+        /// 
+        public string ReconnectToServer(string strPort)
+        {
+            Close();
+            return ConnectToServer(targetIP, strPort);
+        }
+
+        
+        /// <summary>
+        /// 测试网络是否可联通
+        /// </summary>
+        /// <returns></returns>
+        public bool IsPingOK()
+        {
+            try
+            {
+                Ping m_Ping = new Ping();
+                PingReply m_PingReply = m_Ping.Send(targetIP, 1);
+                if (m_PingReply.Status == IPStatus.Success)
+                {
+                    return true;
+                }
+                else { return false; }
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 关闭连接
+        /// </summary>
+        public void Close()
+        {
+            try
+            {
+                if (clientScoket != null)
+                {
+                    clientScoket.Close();
+                    clientScoket.Dispose();
+                    clientScoket = null;
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+
+        }
+
+        public byte[] ReceiveMessage()
+        {
+            try
+            {
+                if (clientScoket.Connected)
+                {
+                    int _dataSize = clientScoket.Available;
+                    if (_dataSize > 0)
+                    {
+
+                        byte[] data = new byte[_dataSize];
+                        clientScoket.Receive(data);
+
+                        if (CallBack_Receive != null) { CallBack_Receive(DateTime.Now, data); }
+
+                        return data;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+
+            return null;
+        }
+
+
+        public bool Send(byte[] data)
+        {
+            try
+            {
+                clientScoket.Send(data);
+                if (CallBack_Send != null) { CallBack_Send(DateTime.Now, data); }
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+    }
+}
