@@ -13,6 +13,11 @@ namespace SelnoZa
         private bool bCon_45W = false;
 
         /// <summary>
+        /// 激光器IP
+        /// </summary>
+        public string strIP = "192.168.0.178";
+
+        /// <summary>
         /// 连接
         /// </summary>
         /// <returns></returns>
@@ -23,7 +28,6 @@ namespace SelnoZa
             bool bSuccess = false;
 
             int nMode = 0;
-            string strIP = "192.168.0.178";
             lock (bLock)
             {
                 if (nMode == 0)
