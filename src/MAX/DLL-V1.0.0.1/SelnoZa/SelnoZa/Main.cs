@@ -562,7 +562,7 @@ namespace SelnoZa
                             if (info.Length == 4)
                             {
                                 UInt32 nInfo = ((UInt32)info[3] << 24) + ((UInt32)info[2] << 16) + ((UInt32)info[1] << 8) + info[0];
-                                bLaserRunning = ((nInfo & 0x00000002) == 0x00000010);
+                                bLaserRunning = ((nInfo & 0x00000010) == 0x00000010);
                             }
                             else
                             {
