@@ -210,7 +210,10 @@ namespace SelnoZa
         /// </summary>
         public bool getPing()
         {
-            return socket.IsPingOK();
+            if (socket != null)
+                return socket.IsPingOK();
+            else
+                return false;
         }
 
 

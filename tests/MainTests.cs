@@ -89,8 +89,9 @@ namespace SelnoZa.Tests
         }
 
         [Fact]
-        public void GetConStatusIsFalseAfterClose()
+        public void GetConStatusIsFalseBeforeConnectAndAfterClose()
         {
+            Assert.False(new Main().getConStatus());
             Main laser = null;
             Assert.True(Run(Older, "3B=1", l => (laser = l).getConStatus()));
             Assert.False(laser.getConStatus());
