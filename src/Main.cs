@@ -143,7 +143,7 @@ namespace SelnoZa
                     else if (module == DataPra.ModuleEnum.ALL)           //新设备
                     {
                         UInt32 nInfo = BitConverter.ToUInt32(info, 0);
-                        bLaserRunning = ((nInfo & 8) == 8);
+                        bLaserRunning = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
                     }
 
                 }
@@ -185,7 +185,7 @@ namespace SelnoZa
                         else if (module == DataPra.ModuleEnum.ALL)           //新设备
                         {
                             UInt32 nInfo = BitConverter.ToUInt32(info, 0);
-                            bLaserRunning = ((nInfo & 8) == 8);
+                            bLaserRunning = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
                         }
 
                     }
@@ -279,7 +279,7 @@ namespace SelnoZa
 
                     UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                    bLaserRunning = ((wInfo & 0x0002) == 0x0002);
+                    bLaserRunning = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.LaserOn) == DataPra.MST_Enum.LaserOn);
                 }
             }
 
@@ -308,7 +308,7 @@ namespace SelnoZa
 
                         UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                        bLaserRunning = (wInfo & 0x0002) == 0x0002;
+                        bLaserRunning = ((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.LaserOn) == DataPra.MST_Enum.LaserOn;
                     }
                 }
 
@@ -338,7 +338,7 @@ namespace SelnoZa
                             if (info.Length == 4)
                             {
                                 UInt32 nInfo = ((UInt32)info[3] << 24) + ((UInt32)info[2] << 16) + ((UInt32)info[1] << 8) + info[0];
-                                bLaserRunning = ((nInfo & 0x00000002) == 0x00000002);
+                                bLaserRunning = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.LaserOn) == DataPra.MST_Enum.LaserOn);
                             }
                             else
                             {
@@ -457,8 +457,8 @@ namespace SelnoZa
 
                     UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                    bool bInfo1 = ((wInfo & 0x0010) == 0x0010);
-                    bool bInfo2 = ((wInfo & 0x0020) == 0x0020);
+                    bool bInfo1 = (((DataPra.MST2_Enum)wInfo & DataPra.MST2_Enum.SafeLock1) == DataPra.MST2_Enum.SafeLock1);
+                    bool bInfo2 = (((DataPra.MST2_Enum)wInfo & DataPra.MST2_Enum.SafeLock2) == DataPra.MST2_Enum.SafeLock2);
 
                     if (!bInfo1 && !bInfo2)
                     {
@@ -503,7 +503,7 @@ namespace SelnoZa
 
                     UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                    bLaserRunning = ((wInfo & 0x0010) == 0x0010);
+                    bLaserRunning = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                 }
             }
 
@@ -532,7 +532,7 @@ namespace SelnoZa
 
                         UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                        bLaserRunning = ((wInfo & 0x0010) == 0x0010);
+                        bLaserRunning = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                     }
                 }
 
@@ -562,7 +562,7 @@ namespace SelnoZa
                             if (info.Length == 4)
                             {
                                 UInt32 nInfo = ((UInt32)info[3] << 24) + ((UInt32)info[2] << 16) + ((UInt32)info[1] << 8) + info[0];
-                                bLaserRunning = ((nInfo & 0x00000010) == 0x00000010);
+                                bLaserRunning = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                             }
                             else
                             {
@@ -608,8 +608,8 @@ namespace SelnoZa
 
                         UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                        bool bInfo1 = ((wInfo & 0x0010) == 0x0010);
-                        bool bInfo2 = ((wInfo & 0x0020) == 0x0020);
+                        bool bInfo1 = (((DataPra.MST2_Enum)wInfo & DataPra.MST2_Enum.SafeLock1) == DataPra.MST2_Enum.SafeLock1);
+                        bool bInfo2 = (((DataPra.MST2_Enum)wInfo & DataPra.MST2_Enum.SafeLock2) == DataPra.MST2_Enum.SafeLock2);
 
                         if (!bInfo1 && !bInfo2)
                         {
@@ -659,8 +659,8 @@ namespace SelnoZa
                             {
                                 UInt32 nInfo = ((UInt32)info[3] << 24) + ((UInt32)info[2] << 16) + ((UInt32)info[1] << 8) + info[0];
 
-                                bool bInfo1 = ((nInfo & 0x00100000) == 0x00100000);
-                                bool bInfo2 = ((nInfo & 0x00200000) == 0x00200000);
+                                bool bInfo1 = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.SafeLock1) == DataPra.MST_Enum.SafeLock1);
+                                bool bInfo2 = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.SafeLock2) == DataPra.MST_Enum.SafeLock2);
 
                                 if (!bInfo1 && !bInfo2)
                                 {
