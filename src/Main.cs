@@ -43,12 +43,12 @@ namespace SelnoZa
                         DataPra.bConnect = true;
                     }
 
-                    DataPra.ModuleEnum __module = DataPra.ModuleEnum.ALL;
+                    DataPra.ModuleEnum probeModule = DataPra.ModuleEnum.ALL;
                     //老设备
-                    __module = DataPra.ModuleEnum.MainCtrlBoard;
+                    probeModule = DataPra.ModuleEnum.MainCtrlBoard;
                     for (int i = 0; i < 3; i++)
                     {
-                        m_gCommunication.ComReadWrite((Byte)__module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_Red_Switch, null);
+                        m_gCommunication.ComReadWrite((Byte)probeModule, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_Red_Switch, null);
                         byte[] feedback = m_gCommunication.Delay_Sleep(500);
                         System.Threading.Thread.Sleep(10);
                         if (feedback != null)
@@ -56,7 +56,7 @@ namespace SelnoZa
                             if (m_gCommunication.CRC(feedback))
                             {
                                 bSuccess = true;
-                                module = __module;
+                                module = probeModule;
                                 bCon_45W = false;
                                 break;
                             }
@@ -66,10 +66,10 @@ namespace SelnoZa
 
                     if (!bSuccess) //新设备
                     {
-                        __module = DataPra.ModuleEnum.ALL;
+                        probeModule = DataPra.ModuleEnum.ALL;
                         for (int i = 0; i < 3; i++)
                         {
-                            m_gCommunication.ComReadWrite((Byte)__module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_Red_Switch, null);
+                            m_gCommunication.ComReadWrite((Byte)probeModule, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_Red_Switch, null);
                             byte[] feedback = m_gCommunication.Delay_Sleep(500);
                             System.Threading.Thread.Sleep(10);
                             if (feedback != null)
@@ -77,7 +77,7 @@ namespace SelnoZa
                                 if (m_gCommunication.CRC(feedback))
                                 {
                                     bSuccess = true;
-                                    module = __module;
+                                    module = probeModule;
                                     bCon_45W = false;
 
                                     break;
@@ -117,7 +117,7 @@ namespace SelnoZa
         /// <returns></returns>
         public bool AlarmInfo()
         {
-            bool bLaserRunning = false;
+            bool bAlarm = false;
 
             if (module == DataPra.ModuleEnum.MainCtrlBoard)
                 m_gCommunication.ComReadWrite((Byte)module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_MainCtrlBoard_Alarm, null);           //老设备
@@ -138,18 +138,18 @@ namespace SelnoZa
                         UInt32 nInfo = BitConverter.ToUInt32(info, 0);
                         UInt32 nInfo1 = BitConverter.ToUInt32(info, 4);
 
-                        bLaserRunning = (nInfo & 0x02) != 0;
+                        bAlarm = (nInfo & 0x02) != 0;
                     }
                     else if (module == DataPra.ModuleEnum.ALL)           //新设备
                     {
                         UInt32 nInfo = BitConverter.ToUInt32(info, 0);
-                        bLaserRunning = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
+                        bAlarm = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
                     }
 
                 }
             }
 
-            return bLaserRunning;
+            return bAlarm;
         }
         /// <summary>
         /// 获取内部报警状态
@@ -159,7 +159,7 @@ namespace SelnoZa
         {
             if (!bCon_45W)
             {
-                bool bLaserRunning = false;
+                bool bAlarm = false;
 
                 if (module == DataPra.ModuleEnum.MainCtrlBoard)
                     m_gCommunication.ComReadWrite((Byte)module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_MainCtrlBoard_Alarm, null);           //老设备
@@ -180,23 +180,23 @@ namespace SelnoZa
                             UInt32 nInfo = BitConverter.ToUInt32(info, 0);
                             UInt32 nInfo1 = BitConverter.ToUInt32(info, 4);
 
-                            bLaserRunning = (nInfo & 0x02) != 0;
+                            bAlarm = (nInfo & 0x02) != 0;
                         }
                         else if (module == DataPra.ModuleEnum.ALL)           //新设备
                         {
                             UInt32 nInfo = BitConverter.ToUInt32(info, 0);
-                            bLaserRunning = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
+                            bAlarm = (((DataPra.AlarmEnum)nInfo & DataPra.AlarmEnum.E_Stop) == DataPra.AlarmEnum.E_Stop);
                         }
 
                     }
                 }
 
-                return bLaserRunning;
+                return bAlarm;
             }
             else
             {
-                bool bLaserRunning = false;
-                string strRunInfo = "急停";
+                bool bAlarm = false;
+                string strAlarmInfo = "急停";
 
                 m_gCommunication.CombineCmd_Now((Byte)module_45W, DataPra1.ReadWriteEnum.TX_Read, DataPra1.CmmdEnum.CMD_Alarm_CtrlBoard, null);
                 System.Threading.Thread.Sleep(10);
@@ -222,20 +222,20 @@ namespace SelnoZa
                                 bInfo = ((nInfo & 0x00000001) != 0);
                                 if (bInfo)
                                 {
-                                    strRunInfo += "(1)";
-                                    bLaserRunning = true;
+                                    strAlarmInfo += "(1)";
+                                    bAlarm = true;
                                 }
                                 bInfo = ((nInfo & 0x00000002) != 0);
                                 if (bInfo)
                                 {
-                                    strRunInfo += "(2)";
-                                    bLaserRunning = true;
+                                    strAlarmInfo += "(2)";
+                                    bAlarm = true;
                                 }
                                 bInfo = ((nInfo & 0x04000000) != 0);
                                 if (bInfo)
                                 {
-                                    strRunInfo += "(面板)";
-                                    bLaserRunning = true;
+                                    strAlarmInfo += "(面板)";
+                                    bAlarm = true;
                                 }
                             }
                             else
@@ -255,7 +255,7 @@ namespace SelnoZa
                     strInfo = "读取返回NULL";
                 }
 
-                return bLaserRunning;
+                return bAlarm;
             }
         }
 
@@ -489,7 +489,7 @@ namespace SelnoZa
         /// <returns></returns>
         public bool getGeneralAlarm()
         {
-            bool bLaserRunning = false;
+            bool bAlarm = false;
 
             m_gCommunication.ComReadWrite((Byte)module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_MST, null);
             byte[] feedback = m_gCommunication.Delay_Sleep(500);
@@ -503,11 +503,11 @@ namespace SelnoZa
 
                     UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                    bLaserRunning = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
+                    bAlarm = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                 }
             }
 
-            return bLaserRunning;
+            return bAlarm;
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace SelnoZa
         {
             if (!bCon_45W)
             {
-                bool bLaserRunning = false;
+                bool bAlarm = false;
 
                 m_gCommunication.ComReadWrite((Byte)module, DataPra.ReadWriteEnum.Read, DataPra.ComAdr.CMD_MST, null);
                 byte[] feedback = m_gCommunication.Delay_Sleep(500);
@@ -532,15 +532,15 @@ namespace SelnoZa
 
                         UInt16 wInfo = BitConverter.ToUInt16(info, 0);
 
-                        bLaserRunning = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
+                        bAlarm = (((DataPra.MST_Enum)wInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                     }
                 }
 
-                return bLaserRunning;
+                return bAlarm;
             }
             else
             {
-                bool bLaserRunning = false;
+                bool bAlarm = false;
 
                 m_gCommunication.CombineCmd_Now((Byte)module_45W, DataPra1.ReadWriteEnum.TX_Read, DataPra1.CmmdEnum.CMD_MST, null);
                 System.Threading.Thread.Sleep(10);
@@ -562,7 +562,7 @@ namespace SelnoZa
                             if (info.Length == 4)
                             {
                                 UInt32 nInfo = ((UInt32)info[3] << 24) + ((UInt32)info[2] << 16) + ((UInt32)info[1] << 8) + info[0];
-                                bLaserRunning = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
+                                bAlarm = (((DataPra.MST_Enum)nInfo & DataPra.MST_Enum.Warning) == DataPra.MST_Enum.Warning);
                             }
                             else
                             {
@@ -581,7 +581,7 @@ namespace SelnoZa
                     strInfo = "读取返回NULL";
                 }
 
-                return bLaserRunning;
+                return bAlarm;
             }
         }
 
