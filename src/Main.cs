@@ -712,10 +712,9 @@ namespace SelnoZa
                 return false;
             }
 
-            bool __bLaserRun = AlarmInfo();
+            AlarmInfo();
 
-            bool bStatus = m_gCommunication.getStatus();
-            return bStatus;
+            return m_gCommunication.getStatus();
         }
     }
 }
