@@ -14,7 +14,7 @@ namespace SelnoZa
         /// <summary>
         /// 连接端SOCKET
         /// </summary>
-        public Socket clientScoket;
+        public Socket clientSocket;
 
         private string targetIP;
 
@@ -49,8 +49,8 @@ namespace SelnoZa
 
                 for (int i = 0; i < 50; i++)
                 {
-                    clientScoket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    IAsyncResult result = clientScoket.BeginConnect(IPAddress.Parse(ip), Convert.ToInt32(strPort), null, null);
+                    clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    IAsyncResult result = clientSocket.BeginConnect(IPAddress.Parse(ip), Convert.ToInt32(strPort), null, null);
                     bool success = result.AsyncWaitHandle.WaitOne(1, true);
 
 
@@ -61,11 +61,11 @@ namespace SelnoZa
 
                     if (!success)
                     {
-                        clientScoket.Close();
+                        clientSocket.Close();
                     }
                     else
                     {
-                        if (clientScoket.Connected)
+                        if (clientSocket.Connected)
                         {
                             nProgress = 50;
 
@@ -73,7 +73,7 @@ namespace SelnoZa
                         }
                         else
                         {
-                            clientScoket.Close();
+                            clientSocket.Close();
                         }
                     }
 
@@ -131,11 +131,11 @@ namespace SelnoZa
         {
             try
             {
-                if (clientScoket != null)
+                if (clientSocket != null)
                 {
-                    clientScoket.Close();
-                    clientScoket.Dispose();
-                    clientScoket = null;
+                    clientSocket.Close();
+                    clientSocket.Dispose();
+                    clientSocket = null;
                 }
             }
             catch (Exception ex)
@@ -148,14 +148,14 @@ namespace SelnoZa
         {
             try
             {
-                if (clientScoket.Connected)
+                if (clientSocket.Connected)
                 {
-                    int _dataSize = clientScoket.Available;
+                    int _dataSize = clientSocket.Available;
                     if (_dataSize > 0)
                     {
 
                         byte[] data = new byte[_dataSize];
-                        clientScoket.Receive(data);
+                        clientSocket.Receive(data);
 
                         if (CallBack_Receive != null) { CallBack_Receive(DateTime.Now, data); }
 
@@ -175,7 +175,7 @@ namespace SelnoZa
         {
             try
             {
-                clientScoket.Send(data);
+                clientSocket.Send(data);
                 if (CallBack_Send != null) { CallBack_Send(DateTime.Now, data); }
             }
             catch (Exception ex)

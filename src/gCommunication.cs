@@ -16,7 +16,7 @@ namespace SelnoZa
         public SerialClass serial;
         //网口
         public SocketClass socket;
-        public string strPort1;
+        public string strTargetPort;
 
         /// <summary>
         /// 数据流
@@ -53,7 +53,7 @@ namespace SelnoZa
 
                 string result = "";
                 mode = setMode;
-                strPort1 = strPort;
+                strTargetPort = strPort;
                 //串口形式
                 if (mode == Mode.COM)
                 {
@@ -105,22 +105,22 @@ namespace SelnoZa
                 {
                     if (socket != null)
                     {
-                        if (socket.clientScoket != null)
+                        if (socket.clientSocket != null)
                         {
-                            if (socket.clientScoket.Connected)
+                            if (socket.clientSocket.Connected)
                             {
                                 if (socket.Send(data))
                                 { result = true; }
                                 else 
                                 {
-                                    socket.ReconnectToServer(strPort1);
+                                    socket.ReconnectToServer(strTargetPort);
                                     if (socket.Send(data))
                                     { result = true; }
                                 }
                             }
                             else 
                             {
-                                socket.ReconnectToServer(strPort1);
+                                socket.ReconnectToServer(strTargetPort);
                                 if (socket.Send(data))
                                 { result = true; }
                             }
@@ -156,15 +156,15 @@ namespace SelnoZa
             {
                 if (socket != null)
                 {
-                    if (socket.clientScoket != null)
+                    if (socket.clientSocket != null)
                     {
-                        if (socket.clientScoket.Connected)
+                        if (socket.clientSocket.Connected)
                         {
                             return socket.ReceiveMessage();
                         }
                         else 
                         {
-                            socket.ReconnectToServer(strPort1);
+                            socket.ReconnectToServer(strTargetPort);
                             return socket.ReceiveMessage();
                         }
                     }
@@ -200,8 +200,8 @@ namespace SelnoZa
         /// </summary>
         public bool getStatus()
         {
-            if (socket != null && socket.clientScoket != null)
-                return this.socket.clientScoket.Connected;
+            if (socket != null && socket.clientSocket != null)
+                return this.socket.clientSocket.Connected;
             else
                 return false;
         }
