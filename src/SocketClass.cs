@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Net;
 using System.Net.Sockets;
-using System.Diagnostics;
 using System.Net.NetworkInformation;
 
 namespace SelnoZa
@@ -42,9 +41,6 @@ namespace SelnoZa
         {
             try
             {
-                Stopwatch sw = new Stopwatch();
-                sw.Restart();
-
                 targetIP = ip;
 
                 for (int i = 0; i < 50; i++)
@@ -79,7 +75,6 @@ namespace SelnoZa
 
                 }
 
-                sw.Stop();
                 return "连接失败";
             }
             catch (System.Exception ex)
